@@ -19,6 +19,9 @@ namespace PrerequisiteCheck
 		{
 			BrareniaMain.RestoreCultureIsNecessary = false;
 			InitializeComponent();
+			linkLabelAmdCodecsDownload.Links.Add( 0, AMD_CODECS_URL.Length, AMD_CODECS_URL );
+			linkLabelOpenFreeCodecPackDownloadPage.Links.Add( 0, CODEC_PACK_URL.Length, CODEC_PACK_URL );
+			linkFreeKLite.Links.Add( 0, CODEC_PACK_URL.Length, CODEC_PACK_URL );
 		}
 
 		private void Form_Load( Object sender, EventArgs e )

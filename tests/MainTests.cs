@@ -164,6 +164,26 @@ namespace PrerequisiteCheck.Tests
 			}
 		}
 
+		// No link handler is called: under Mono 6.8 Process.Start can't open a URL.
+		[Fact]
+		public void LinksCarryTheirAddressesAndPollingRedrawsOnAChangeOfState()
+		{
+			using( Main form = open( "kGpu_CUDA=kNoDriverFound\n" ) )
+			{
+				Assert.Equal( "http://www.nvidia.com/Download/Scan.aspx?lang=en-us", linkData( form, "linkLabelDriverDownload" ) );
+				Assert.Equal( "http://www2.ati.com/drivers/12-6_vista_win7_32-64_xcode.exe", linkData( form, "linkLabelAmdCodecsDownload" ) );
+				Assert.Equal( "http://www.vendor.example/r/FreeCodecPack.html", linkData( form, "linkLabelOpenFreeCodecPackDownloadPage" ) );
+				Assert.Equal( "http://www.vendor.example/r/FreeCodecPack.html", linkData( form, "linkFreeKLite" ) );
+
+				Timer polling = timerCheck( form );
+				polling.Start();
+				File.WriteAllText( stateFile, "kGpu_CUDA=kReady\n" );
+				pumpUntil( () => !polling.Enabled );
+				Assert.Equal( string.Format( StringResources.DriversUpToDate_template, "NVIDIA" ), control( form, "labelDriverInfo" ).Text );
+				Assert.False( control( form, "linkLabelDriverDownload" ).Visible );
+			}
+		}
+
 		[Fact]
 		public void EveryToggleOfTheCheckBoxWritesShowPrerequisiteForm()
 		{
