@@ -1,6 +1,5 @@
 // Stand-in for the maker's application framework (AlnoZa.AppFx), which can't be had: only the
 // members that src/ uses.
-using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
