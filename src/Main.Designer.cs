@@ -28,14 +28,14 @@ namespace PrerequisiteCheck
         	this.pictureBoxDriverStatus = new System.Windows.Forms.PictureBox();
         	this.pictureBoxStatus = new System.Windows.Forms.PictureBox();
         	this.checkBoxFindAgain = new System.Windows.Forms.CheckBox();
-        	this.pictureBoxCodePackStatus = new System.Windows.Forms.PictureBox();
+        	this.pictureBoxCodecPackStatus = new System.Windows.Forms.PictureBox();
         	this.linkLabelOpenFreeCodecPackDownloadPage = new System.Windows.Forms.LinkLabel();
-        	this.labelCodePackInfo = new System.Windows.Forms.Label();
+        	this.labelCodecPackInfo = new System.Windows.Forms.Label();
         	this.labelKLite64Info = new System.Windows.Forms.Label();
         	((System.ComponentModel.ISupportInitialize)(this.pictureBoxAmdCodecsStatus)).BeginInit();
         	((System.ComponentModel.ISupportInitialize)(this.pictureBoxDriverStatus)).BeginInit();
         	((System.ComponentModel.ISupportInitialize)(this.pictureBoxStatus)).BeginInit();
-        	((System.ComponentModel.ISupportInitialize)(this.pictureBoxCodePackStatus)).BeginInit();
+        	((System.ComponentModel.ISupportInitialize)(this.pictureBoxCodecPackStatus)).BeginInit();
         	this.SuspendLayout();
         	// 
         	// labelShortStatus
@@ -147,13 +147,13 @@ namespace PrerequisiteCheck
         	this.checkBoxFindAgain.UseVisualStyleBackColor = true;
         	this.checkBoxFindAgain.CheckedChanged += new System.EventHandler(this.CheckBoxFindAgainOnCheckedChanged);
         	// 
-        	// pictureBoxCodePackStatus
+        	// pictureBoxCodecPackStatus
         	// 
-        	this.pictureBoxCodePackStatus.BackColor = System.Drawing.Color.Transparent;
-        	this.pictureBoxCodePackStatus.Image = global::PrerequisiteCheck.Properties.Resources.Ok;
-        	resources.ApplyResources(this.pictureBoxCodePackStatus, "pictureBoxCodePackStatus");
-        	this.pictureBoxCodePackStatus.Name = "pictureBoxCodePackStatus";
-        	this.pictureBoxCodePackStatus.TabStop = false;
+        	this.pictureBoxCodecPackStatus.BackColor = System.Drawing.Color.Transparent;
+        	this.pictureBoxCodecPackStatus.Image = global::PrerequisiteCheck.Properties.Resources.Ok;
+        	resources.ApplyResources(this.pictureBoxCodecPackStatus, "pictureBoxCodecPackStatus");
+        	this.pictureBoxCodecPackStatus.Name = "pictureBoxCodecPackStatus";
+        	this.pictureBoxCodecPackStatus.TabStop = false;
         	// 
         	// linkLabelOpenFreeCodecPackDownloadPage
         	// 
@@ -163,10 +163,10 @@ namespace PrerequisiteCheck
         	this.linkLabelOpenFreeCodecPackDownloadPage.TabStop = true;
         	this.linkLabelOpenFreeCodecPackDownloadPage.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabelOpenFreeCodecPackDownloadPage_LinkClicked);
         	// 
-        	// labelCodePackInfo
+        	// labelCodecPackInfo
         	// 
-        	resources.ApplyResources(this.labelCodePackInfo, "labelCodePackInfo");
-        	this.labelCodePackInfo.Name = "labelCodePackInfo";
+        	resources.ApplyResources(this.labelCodecPackInfo, "labelCodecPackInfo");
+        	this.labelCodecPackInfo.Name = "labelCodecPackInfo";
         	// 
         	// labelKLite64Info
         	// 
@@ -187,7 +187,7 @@ namespace PrerequisiteCheck
         	this.Controls.Add(this.linkFreeKLite);
         	this.Controls.Add(this.linkLabelDriverDownload);
         	this.Controls.Add(this.linkLabelAmdCodecsDownload);
-        	this.Controls.Add(this.pictureBoxCodePackStatus);
+        	this.Controls.Add(this.pictureBoxCodecPackStatus);
         	this.Controls.Add(this.pictureBoxAmdCodecsStatus);
         	this.Controls.Add(this.pictureBoxDriverStatus);
         	this.Controls.Add(this.pictureBoxStatus);
@@ -197,7 +197,7 @@ namespace PrerequisiteCheck
         	this.Controls.Add(this.labelAmdCodecsInfo);
         	this.Controls.Add(this.labelDriverInfo);
         	this.Controls.Add(this.labelShortStatus);
-        	this.Controls.Add(this.labelCodePackInfo);
+        	this.Controls.Add(this.labelCodecPackInfo);
         	this.Controls.Add(this.labelNote);
         	this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
         	this.MaximizeBox = false;
@@ -207,7 +207,7 @@ namespace PrerequisiteCheck
         	((System.ComponentModel.ISupportInitialize)(this.pictureBoxAmdCodecsStatus)).EndInit();
         	((System.ComponentModel.ISupportInitialize)(this.pictureBoxDriverStatus)).EndInit();
         	((System.ComponentModel.ISupportInitialize)(this.pictureBoxStatus)).EndInit();
-        	((System.ComponentModel.ISupportInitialize)(this.pictureBoxCodePackStatus)).EndInit();
+        	((System.ComponentModel.ISupportInitialize)(this.pictureBoxCodecPackStatus)).EndInit();
         	this.ResumeLayout(false);
         	this.PerformLayout();
         }
@@ -231,9 +231,9 @@ namespace PrerequisiteCheck
 		private PictureBox pictureBoxAmdCodecsStatus;
 		private Label labelNote;
 		private CheckBox checkBoxFindAgain;
-		private PictureBox pictureBoxCodePackStatus;
+		private PictureBox pictureBoxCodecPackStatus;
 		private LinkLabel linkLabelOpenFreeCodecPackDownloadPage;
-		private Label labelCodePackInfo;
+		private Label labelCodecPackInfo;
 		private Label labelKLite64Info;
 	}
 }

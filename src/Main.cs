@@ -165,9 +165,9 @@ namespace PrerequisiteCheck
 					labelAmdCodecsInfo.Visible = false;
 					linkLabelAmdCodecsDownload.Visible = false;
 					pictureBoxAmdCodecsStatus.Visible = false;
-					labelCodePackInfo.Visible = false;
+					labelCodecPackInfo.Visible = false;
 					linkLabelOpenFreeCodecPackDownloadPage.Visible = false;
-					pictureBoxCodePackStatus.Visible = false;
+					pictureBoxCodecPackStatus.Visible = false;
 					labelKLite64Info.Visible = false;
 
 					adjustHeight( labelDriverInfo );
@@ -193,9 +193,9 @@ namespace PrerequisiteCheck
 					pictureBoxAmdCodecsStatus.Visible = true;
 					pictureBoxAmdCodecsStatus.Top = labelAmdCodecsInfo.Top - ( pictureBoxAmdCodecsStatus.Height - labelAmdCodecsInfo.Height ) / 2;
 
-					labelCodePackInfo.Visible = false;
+					labelCodecPackInfo.Visible = false;
 					linkLabelOpenFreeCodecPackDownloadPage.Visible = false;
-					pictureBoxCodePackStatus.Visible = false;
+					pictureBoxCodecPackStatus.Visible = false;
 					labelKLite64Info.Visible = false;
 
 					adjustHeight( labelAmdCodecsInfo );
@@ -222,8 +222,8 @@ namespace PrerequisiteCheck
 					pictureBoxAmdCodecsStatus.Visible = true;
 					pictureBoxAmdCodecsStatus.Top = labelAmdCodecsInfo.Top - ( pictureBoxAmdCodecsStatus.Height - labelAmdCodecsInfo.Height ) / 2;
 
-					labelCodePackInfo.Text = string.Format( StringResources.CodecPackOutOfDate_template, "KLite" );
-					labelCodePackInfo.Visible = true;
+					labelCodecPackInfo.Text = string.Format( StringResources.CodecPackOutOfDate_template, "KLite" );
+					labelCodecPackInfo.Visible = true;
 					linkLabelOpenFreeCodecPackDownloadPage.Visible = true;
 
 					// Only the 32-bit variant of the missing-pack state shows the extra 64-bit
@@ -234,18 +234,18 @@ namespace PrerequisiteCheck
 						labelKLite64Info.Text = StringResources.KLite64Note;
 						// The note is placed directly under the codec pack label, aligned to its
 						// left edge.
-						labelKLite64Info.Location = new Point( labelCodePackInfo.Left, labelCodePackInfo.Top + labelCodePackInfo.Height );
+						labelKLite64Info.Location = new Point( labelCodecPackInfo.Left, labelCodecPackInfo.Top + labelCodecPackInfo.Height );
 					}
 					else
 					{
 						labelKLite64Info.Visible = false;
 					}
 
-					pictureBoxCodePackStatus.Image = Properties.Resources.Warning;
-					pictureBoxCodePackStatus.Visible = true;
-					pictureBoxCodePackStatus.Top = labelCodePackInfo.Top - ( pictureBoxCodePackStatus.Height - labelCodePackInfo.Height ) / 2;
+					pictureBoxCodecPackStatus.Image = Properties.Resources.Warning;
+					pictureBoxCodecPackStatus.Visible = true;
+					pictureBoxCodecPackStatus.Top = labelCodecPackInfo.Top - ( pictureBoxCodecPackStatus.Height - labelCodecPackInfo.Height ) / 2;
 
-					adjustHeight( labelCodePackInfo );
+					adjustHeight( labelCodecPackInfo );
 					break;
 				}
 				case SystemHelper.ETranscoderAvailability.kReady:
@@ -272,19 +272,19 @@ namespace PrerequisiteCheck
 					pictureBoxAmdCodecsStatus.Visible = isAti;
 					pictureBoxAmdCodecsStatus.Top = labelAmdCodecsInfo.Top - ( pictureBoxAmdCodecsStatus.Height - labelAmdCodecsInfo.Height ) / 2;
 
-					labelCodePackInfo.Text = string.Format( StringResources.CodecPackUpToDate_template, "KLite" );
-					labelCodePackInfo.Visible = isAti;
+					labelCodecPackInfo.Text = string.Format( StringResources.CodecPackUpToDate_template, "KLite" );
+					labelCodecPackInfo.Visible = isAti;
 					linkLabelOpenFreeCodecPackDownloadPage.Visible = false;
 					labelKLite64Info.Visible = false;
-					pictureBoxCodePackStatus.Image = Properties.Resources.Ok;
-					pictureBoxCodePackStatus.Visible = isAti;
-					pictureBoxCodePackStatus.Top = labelCodePackInfo.Top - ( pictureBoxCodePackStatus.Height - labelCodePackInfo.Height ) / 2;
+					pictureBoxCodecPackStatus.Image = Properties.Resources.Ok;
+					pictureBoxCodecPackStatus.Visible = isAti;
+					pictureBoxCodecPackStatus.Top = labelCodecPackInfo.Top - ( pictureBoxCodecPackStatus.Height - labelCodecPackInfo.Height ) / 2;
 
 					labelNote.Text = "";
 
 					// The last visible row decides the height, so it must match the isAti
 					// visibility above.
-					adjustHeight( isAti ? labelCodePackInfo : labelDriverInfo );
+					adjustHeight( isAti ? labelCodecPackInfo : labelDriverInfo );
 					break;
 				}
 				default: break;

@@ -78,7 +78,7 @@ namespace PrerequisiteCheck.Tests
 				Assert.Equal( string.Format( StringResources.DriversUpToDate_template, "NVIDIA" ), control( form, "labelDriverInfo" ).Text );
 				assertIcon( Properties.Resources.Ok, form, "pictureBoxDriverStatus" );
 				Assert.False( control( form, "labelAmdCodecsInfo" ).Visible );
-				Assert.False( control( form, "labelCodePackInfo" ).Visible );
+				Assert.False( control( form, "labelCodecPackInfo" ).Visible );
 				Assert.Equal( control( form, "labelDriverInfo" ).Bottom + 118, form.Height );
 			}
 		}
@@ -124,7 +124,7 @@ namespace PrerequisiteCheck.Tests
 				Assert.Equal( string.Format( StringResources.CodecPackOutOfDate_template, "AMD Codecs" ), control( form, "labelAmdCodecsInfo" ).Text );
 				assertIcon( Properties.Resources.Warning, form, "pictureBoxAmdCodecsStatus" );
 				Assert.True( control( form, "linkLabelAmdCodecsDownload" ).Visible );
-				Assert.False( control( form, "labelCodePackInfo" ).Visible );
+				Assert.False( control( form, "labelCodecPackInfo" ).Visible );
 			}
 		}
 
@@ -133,19 +133,19 @@ namespace PrerequisiteCheck.Tests
 		{
 			using( Main form = open( "kGpu_ATI=kNoKLite32\n" ) )
 			{
-				Label pack = (Label)control( form, "labelCodePackInfo" );
+				Label pack = (Label)control( form, "labelCodecPackInfo" );
 				Control note = control( form, "labelKLite64Info" );
 				Assert.Equal( string.Format( StringResources.CodecPackOutOfDate_template, "KLite" ), pack.Text );
 				Assert.True( control( form, "linkLabelOpenFreeCodecPackDownloadPage" ).Visible );
 				assertIcon( Properties.Resources.Ok, form, "pictureBoxAmdCodecsStatus" );
-				assertIcon( Properties.Resources.Warning, form, "pictureBoxCodePackStatus" );
+				assertIcon( Properties.Resources.Warning, form, "pictureBoxCodecPackStatus" );
 				Assert.True( note.Visible );
 				Assert.Equal( StringResources.KLite64Note, note.Text );
 				Assert.Equal( new Point( pack.Left, pack.Bottom ), note.Location );
 			}
 			using( Main form = open( "kGpu_ATI=kNoKLite\n" ) )
 			{
-				Assert.True( control( form, "labelCodePackInfo" ).Visible );
+				Assert.True( control( form, "labelCodecPackInfo" ).Visible );
 				Assert.False( control( form, "labelKLite64Info" ).Visible );
 			}
 		}
@@ -156,11 +156,11 @@ namespace PrerequisiteCheck.Tests
 			using( Main form = open( "kGpu_ATI=kReady\n" ) )
 			{
 				Assert.Equal( string.Format( StringResources.CodecPackUpToDate_template, "AMD Codecs" ), control( form, "labelAmdCodecsInfo" ).Text );
-				Assert.Equal( string.Format( StringResources.CodecPackUpToDate_template, "KLite" ), control( form, "labelCodePackInfo" ).Text );
-				assertIcon( Properties.Resources.Ok, form, "pictureBoxCodePackStatus" );
+				Assert.Equal( string.Format( StringResources.CodecPackUpToDate_template, "KLite" ), control( form, "labelCodecPackInfo" ).Text );
+				assertIcon( Properties.Resources.Ok, form, "pictureBoxCodecPackStatus" );
 				Assert.False( control( form, "linkLabelOpenFreeCodecPackDownloadPage" ).Visible );
 				Assert.Equal( "", control( form, "labelNote" ).Text );
-				Assert.Equal( control( form, "labelCodePackInfo" ).Bottom + 118, form.Height );
+				Assert.Equal( control( form, "labelCodecPackInfo" ).Bottom + 118, form.Height );
 			}
 		}
 
