@@ -27,7 +27,7 @@ namespace PrerequisiteCheck
         	this.pictureBoxAmdCodecsStatus = new System.Windows.Forms.PictureBox();
         	this.pictureBoxDriverStatus = new System.Windows.Forms.PictureBox();
         	this.pictureBoxStatus = new System.Windows.Forms.PictureBox();
-        	this.checkBoxFindAgain = new System.Windows.Forms.CheckBox();
+        	this.checkBoxShowAgain = new System.Windows.Forms.CheckBox();
         	this.pictureBoxCodecPackStatus = new System.Windows.Forms.PictureBox();
         	this.linkLabelOpenFreeCodecPackDownloadPage = new System.Windows.Forms.LinkLabel();
         	this.labelCodecPackInfo = new System.Windows.Forms.Label();
@@ -140,12 +140,12 @@ namespace PrerequisiteCheck
         	this.pictureBoxStatus.Name = "pictureBoxStatus";
         	this.pictureBoxStatus.TabStop = false;
         	// 
-        	// checkBoxFindAgain
+        	// checkBoxShowAgain
         	// 
-        	resources.ApplyResources(this.checkBoxFindAgain, "checkBoxFindAgain");
-        	this.checkBoxFindAgain.Name = "checkBoxFindAgain";
-        	this.checkBoxFindAgain.UseVisualStyleBackColor = true;
-        	this.checkBoxFindAgain.CheckedChanged += new System.EventHandler(this.CheckBoxFindAgainOnCheckedChanged);
+        	resources.ApplyResources(this.checkBoxShowAgain, "checkBoxShowAgain");
+        	this.checkBoxShowAgain.Name = "checkBoxShowAgain";
+        	this.checkBoxShowAgain.UseVisualStyleBackColor = true;
+        	this.checkBoxShowAgain.CheckedChanged += new System.EventHandler(this.CheckBoxShowAgainOnCheckedChanged);
         	// 
         	// pictureBoxCodecPackStatus
         	// 
@@ -181,7 +181,7 @@ namespace PrerequisiteCheck
         	this.CancelButton = this.btnOk;
         	resources.ApplyResources(this, "$this");
         	this.Controls.Add(this.labelKLite64Info);
-        	this.Controls.Add(this.checkBoxFindAgain);
+        	this.Controls.Add(this.checkBoxShowAgain);
         	this.Controls.Add(this.btnOk);
         	this.Controls.Add(this.linkLabelOpenFreeCodecPackDownloadPage);
         	this.Controls.Add(this.linkFreeKLite);
@@ -230,7 +230,7 @@ namespace PrerequisiteCheck
 		private PictureBox pictureBoxDriverStatus;
 		private PictureBox pictureBoxAmdCodecsStatus;
 		private Label labelNote;
-		private CheckBox checkBoxFindAgain;
+		private CheckBox checkBoxShowAgain;
 		private PictureBox pictureBoxCodecPackStatus;
 		private LinkLabel linkLabelOpenFreeCodecPackDownloadPage;
 		private Label labelCodecPackInfo;

@@ -319,11 +319,11 @@ namespace PrerequisiteCheck
 			System.Diagnostics.Process.Start( e.Link.LinkData as string );
 		}
 
-		private void CheckBoxFindAgainOnCheckedChanged( Object sender, EventArgs e )
+		private void CheckBoxShowAgainOnCheckedChanged( Object sender, EventArgs e )
 		{
 			// The checkbox state is written on every toggle, as 1 or 0, under the Manager
 			// program's registry key.
-			Regedit.WriteValue( false, Programs.GetRegKey( Programs.ID.Manager ), AlnoZa.AppFxApi.Defs.PN.ShowPrerequisiteForm.ToString(), checkBoxFindAgain.Checked ? 1 : 0 );
+			Regedit.WriteValue( false, Programs.GetRegKey( Programs.ID.Manager ), AlnoZa.AppFxApi.Defs.PN.ShowPrerequisiteForm.ToString(), checkBoxShowAgain.Checked ? 1 : 0 );
 		}
 
 		private void btnOk_Click( Object sender, EventArgs e )

@@ -189,11 +189,11 @@ namespace PrerequisiteCheck.Tests
 		{
 			using( Main form = open( "" ) )
 			{
-				CheckBox findAgain = (CheckBox)control( form, "checkBoxFindAgain" );
+				CheckBox showAgain = (CheckBox)control( form, "checkBoxShowAgain" );
 				string name = Defs.PN.ShowPrerequisiteForm.ToString();
 				foreach( int expected in new[] { 1, 0 } )
 				{
-					findAgain.Checked = !findAgain.Checked;
+					showAgain.Checked = !showAgain.Checked;
 					using( RegistryKey key = Registry.CurrentUser.OpenSubKey( Programs.GetRegKey( Programs.ID.Manager ) ) )
 					{
 						Assert.Equal( expected, key.GetValue( name ) );
