@@ -339,19 +339,19 @@ namespace PrerequisiteCheck
 
 			// Polling keeps querying the GPU chosen at startup and never repeats the NVIDIA/ATI
 			// selection.
-			SystemHelper.ETranscoderAvailability deviceNotification = SystemHelper.GetTranscoderAvailability( gpu );
+			SystemHelper.ETranscoderAvailability newState = SystemHelper.GetTranscoderAvailability( gpu );
 
 			// Polling stops at the first change of state. Only a new change after another link
 			// click starts it again.
-			if( gpuState != deviceNotification )
+			if( gpuState != newState )
 			{
 				timerCheck.Stop();
 				gpuNotificationIdleCount = 0;
 
-				showState( deviceNotification );
+				showState( newState );
 				// The new state is stored after the redraw, so later ticks compare against what is
 				// on screen.
-				gpuState = deviceNotification;
+				gpuState = newState;
 			}
 		}
 
