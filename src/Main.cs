@@ -68,7 +68,7 @@ namespace PrerequisiteCheck
 				gpuState = SystemHelper.GetTranscoderAvailability( EGpuTranscoder.kGpu_ATI );
 
 				// Unlike the CUDA test, kNoGPUsFound is not excluded here. If no ATI card is
-				// found, gpu stays kGpu_None, and the dialog shows the ATI result as "not
+				// found, gpu becomes kGpu_ATI, and the dialog shows the ATI result as "not
 				// supported".
 				if(    gpuState != SystemHelper.ETranscoderAvailability.kUnsupported
 				    && gpuState != SystemHelper.ETranscoderAvailability.kUnknown )
